@@ -115,7 +115,7 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerPrefs
     {
-        public static string path = "PlayerPrefs.txt";
+        const string path = "PlayerPrefs.txt";
         static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values()
