@@ -54,7 +54,7 @@ public static class Program
     static bool Touch(bool hit, string name)
     {
         GameObject sloth = GameObject.FindGameObjectWithTag("Sloth");
-        GameObject other = GameObject.Find(name);
+        GameObject other = Engine.objects.Find(found => found.activeSelf && found.name == name && found.GetComponent<Collider2D>()?.enabled != false);
         if (sloth == null || other == null)
         {
             Console.WriteLine("Nothing here for the sloth to touch named " + name);
@@ -118,7 +118,7 @@ public static class Program
             foreach (Component component in gameObject.components)
             {
                 if (component is Text text) line += " \"" + text.text + "\"";
-                if (component is SpriteRenderer renderer && renderer.sprite != null) line += " [" + renderer.sprite.name + "]";
+                if (component is SpriteRenderer renderer && renderer.enabled && renderer.sprite != null) line += " [" + renderer.sprite.name + "]";
                 if (component is AudioSource source && source.isPlaying) line += " playing";
             }
             Console.WriteLine(line);

@@ -87,6 +87,7 @@ public static class Scenes
         spawner.coin = GameObject.Prefab("Coin");
         spawner.coin.AddComponent<CoinMoveScript>().value = 1;
         spawner.coin.AddComponent<AudioSource>().playOnAwake = false;
+        spawner.coin.AddComponent<SpriteRenderer>().sprite = new Sprite("coin");
         spawner.coin.AddComponent<Collider2D>();
 
         Make<CoinCounterScript>("CoinCounter").coinText = Make<Text>("Coins");

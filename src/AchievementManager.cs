@@ -60,7 +60,7 @@ public class AchievementManager : MonoBehaviour
         achievements = new List<Achievement>();
         // The lambdas read the fields each time they are checked, so later field changes count.
         // Keep this order: Update refers to entries by index.
-        achievements.Add(new Achievement("5 5","Have 5 Coins and 5 High Score", ((o) => (coinAmount >= 5) || (highScorePlayer >= 5))));
+        achievements.Add(new Achievement("5 5","Have 5 Coins and 5 High Score", ((o) => (coinAmount >= 5) && (highScorePlayer >= 5))));
         achievements.Add(new Achievement("100","Have 100 Coins", ((o) => (coinAmount >= 100))));
         achievements.Add(new Achievement("100Score", "Have 100 Coins", ((o) => (highScorePlayer >= 100))));
         achievements.Add(new Achievement("22","Have 100 Coins", ((o) => (highScorePlayer >= 22))));

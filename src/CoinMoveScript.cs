@@ -42,9 +42,10 @@ public class CoinMoveScript : MonoBehaviour
                 gameObject.SetActive(false);
 
             }
-            gameObject.SetActive(false);
+            GetComponent<SpriteRenderer>().enabled = false;
+            GetComponent<Collider2D>().enabled = false;
             // Credits value coins, which defaults to 0, so the prefab must set it. The coin is
-            // hidden first, so it cannot trigger a second time.
+            // hidden first, so it cannot trigger a second time. It stays active, so its sound plays.
             CoinCounterScript.instance.IncreaseCoins(value);
             
         }

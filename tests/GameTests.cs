@@ -128,8 +128,10 @@ public class GameTests
         Load("SampleScene");
         Pass("Coin", "Pipe");
         Assert.Equal("7", Get<Text>("Coins").text);
+        GameObject coin = GameObject.Find("Coin");
         Pass("Coin", "Sloth");
-        Assert.False(Shown("Coin"));
+        Assert.False(coin.GetComponent<SpriteRenderer>().enabled || coin.GetComponent<Collider2D>().enabled);
+        Assert.True(coin.GetComponent<AudioSource>().isPlaying);
         Assert.Equal("8", Get<Text>("Coins").text);
         Assert.Equal(8, PlayerPrefs.GetInt("coinCount"));
     }
@@ -236,6 +238,10 @@ public class GameTests
         }
         Assert.True(Shown("100Score"));
         Assert.False(manager.AchievementUnlocked("100Score"));
+        PlayerPrefs.SetInt("HighScore", 4);
+        Load("AchievementScreen");
+        Assert.True(Shown("5 5"));
+        Assert.False(Get<AchievementManager>("Achievements").AchievementUnlocked("5 5"));
     }
 
     [Fact]

@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public class Collider2D : Component
     {
+        public bool enabled = true;
     }
 
     public class Collision2D
@@ -21,6 +22,7 @@ namespace UnityEngine
     public class SpriteRenderer : Component
     {
         public Sprite sprite;
+        public bool enabled = true;
     }
 
     public class Rigidbody2D : Component

@@ -59,9 +59,16 @@ namespace UnityEngine
 
         public bool activeInHierarchy { get { return activeSelf; } }
 
+        /// <summary>
+        /// Hiding an object stops its sounds, as the engine does.
+        /// </summary>
         public void SetActive(bool value)
         {
             activeSelf = value;
+            foreach (Component component in components)
+            {
+                if (!value && component is AudioSource source) source.isPlaying = source.paused = false;
+            }
         }
 
         public bool CompareTag(string tag)
