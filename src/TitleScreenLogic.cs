@@ -61,8 +61,7 @@ public class TitleScreenLogic : MonoBehaviour
 
     public void UpdateHighScoreText()
     {
-        int highScore = PlayerPrefs.GetInt("HighScore", 0);
-        highScoreTxt.text = $"{highScore}";
+        highScoreTxt.text = $"{PlayerPrefs.GetInt("HighScore", 0)}";
     }
 
     public void gotoAchievements()
